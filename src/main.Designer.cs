@@ -1,0 +1,6 @@
+namespace EVTADOR
+{
+    partial class main
+    {
+    }
+}
