@@ -507,6 +507,167 @@ namespace EVTADOR
             }
         }
 
+        private static string addr_text(uint addr)
+        {
+            return addr.ToString("X8").Insert(4, " ");
+        }
+
+        private int uid_len()
+        {
+            return this.comboBox2.SelectedIndex == 1 ? 8 : 16;
+        }
+
+        /// <summary>
+        /// Lock disables every option; Disable leaves only the mode switch.
+        /// </summary>
+        private void set_enable()
+        {
+            bool on = !this.checkBox1.Checked;
+            this.radioButton1.Enabled = on;
+            this.radioButton2.Enabled = on;
+            this.comboBox1.Enabled = on && this.radioButton2.Checked;
+            this.comboBox2.Enabled = this.comboBox1.Enabled;
+            this.groupBox2.Enabled = this.comboBox1.Enabled;
+        }
+
+        /// <summary>
+        /// Encrypted data bytes: COPY and XORS keep the UID length, MD5 16, SHA1 20, SHA256 32.
+        /// </summary>
+        private void disp_count()
+        {
+            int[] count = new int[] { uid_len(), 16, 20, 32, uid_len() };
+            if (this.comboBox1.SelectedIndex >= 0)
+            {
+                this.textBox1.Text = count[this.comboBox1.SelectedIndex].ToString();
+            }
+        }
+
+        private void UIDencryption_Load(object sender, EventArgs e)
+        {
+            this.radioButton2.Checked = Module1.uid_enable;
+            this.radioButton1.Checked = !Module1.uid_enable;
+            this.comboBox1.SelectedIndex = Module1.uid_mode;
+            this.comboBox2.SelectedIndex = Module1.uid_len == 8 ? 1 : 0;
+            this.richTextBox1.Text = Module1.uid_key;
+            this.textBox2.Text = this.richTextBox1.TextLength.ToString();
+            this.maddr = Module1.uid_addr;
+            this.richTextBox3.Text = addr_text(this.maddr);
+            this.labTotalAddr.Text = addr_text(0) + "-" + addr_text(Module1.device.size - 1);
+            this.checkBox1.Checked = Module1.uid_lock;
+            this.set_enable();
+        }
+
+        private void radioButton1_Click(object sender, EventArgs e)
+        {
+            this.set_enable();
+        }
+
+        private void radioButton2_Click(object sender, EventArgs e)
+        {
+            this.set_enable();
+        }
+
+        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.disp_count();
+        }
+
+        private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.disp_count();
+        }
+
+        private void richTextBox1_TextChanged(object sender, EventArgs e)
+        {
+            if (this.richTextBox1.TextLength > 32)
+            {
+                this.richTextBox1.Text = this.richTextBox1.Text.Substring(0, 32);
+            }
+            this.textBox2.Text = this.richTextBox1.TextLength.ToString();
+        }
+
+        /// <summary>
+        /// Takes a hex start address inside the flash; anything else is shown red and refused by OK.
+        /// </summary>
+        private void richTextBox3_TextChanged(object sender, EventArgs e)
+        {
+            uint addr;
+            if (uint.TryParse(this.richTextBox3.Text.Replace(" ", ""), System.Globalization.NumberStyles.AllowHexSpecifier, null, out addr)
+                && addr < Module1.device.size)
+            {
+                this.maddr = addr;
+                this.richTextBox3.ForeColor = Color.Black;
+            }
+            else
+            {
+                this.richTextBox3.ForeColor = Color.Red;
+            }
+        }
+
+        private void button8_default_value_Click(object sender, EventArgs e)
+        {
+            this.richTextBox3.Text = addr_text(Module1.device.size - 256);
+        }
+
+        private void button8_Read_UID_Click(object sender, EventArgs e)
+        {
+            if (!Module1.usb_connect)
+            {
+                this.richTextBox2.Text = "USB programmer not connected";
+                return;
+            }
+            if (Module1.check_app_work_download() != 0)
+            {
+                return;
+            }
+            Module1.usb_send_func = 22;
+            Module1.Sleep(100);
+            while (Module1.usb_send_func != 0)
+            {
+            }
+            if (Module1.usb_send_ok != 1)
+            {
+                this.textBox3.Text = "";
+                this.richTextBox2.Text = "No chip in socket";
+                return;
+            }
+            byte[] code = Module1.uid_encrypt(Module1.uid, this.comboBox1.SelectedIndex, uid_len(), this.richTextBox1.Text);
+            this.textBox3.Text = usb_send.hex(Module1.uid, 0, uid_len());
+            this.richTextBox2.Text = usb_send.hex(code, 0, code.Length);
+        }
+
+        private void checkBox1_Click(object sender, EventArgs e)
+        {
+            this.set_enable();
+        }
+
+        private void button1_help_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show("When enabled, Program writes the chip's UID, encrypted with the chosen algorithm and key, "
+                + "into the data at the start address.", "Help");
+        }
+
+        private void button2_ok_Click(object sender, EventArgs e)
+        {
+            if (this.richTextBox3.ForeColor == Color.Red)
+            {
+                this.richTextBox2.Text = "The start address must be hex, inside " + this.labTotalAddr.Text;
+                return;
+            }
+            Module1.uid_enable = this.radioButton2.Checked;
+            Module1.uid_mode = this.comboBox1.SelectedIndex;
+            Module1.uid_len = uid_len();
+            Module1.uid_key = this.richTextBox1.Text;
+            Module1.uid_addr = this.maddr;
+            Module1.uid_lock = this.checkBox1.Checked;
+            base.Close();
+        }
+
+        private void button3_cancel_Click(object sender, EventArgs e)
+        {
+            base.Close();
+        }
+
 
         private uint maddr;
         private int gotoTxtaddr5;

@@ -2,6 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
 
 
 
@@ -16,16 +19,16 @@ namespace EVTADOR
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
-            // Managed teardown runs cfb() first; the finally block makes sure the base form is
-            // still disposed even if cfb() throws.
+            // Managed teardown runs DisposeComponents() first; the finally block makes sure the base form is
+            // still disposed even if DisposeComponents() throws.
             if (disposing)
             {
-                try { cfb(); }
+                try { DisposeComponents(); }
                 finally { base.Dispose(true); }
             }
             else
             {
-                // The finalizer path skips cfb() and releases only the base resources, because
+                // The finalizer path skips DisposeComponents() and releases only the base resources, because
                 // other managed objects may already be collected at this point.
                 base.Dispose(false);
             }
@@ -1188,6 +1191,337 @@ namespace EVTADOR
         private void toolStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
 
+        }
+
+
+        /// <summary>
+        /// The controls main_Resize moves or sizes, and their bounds when the form was loaded.
+        /// </summary>
+        private Control[] init_ctrl;
+        private Rectangle[] init_bounds;
+
+        private void main_Load(object sender, EventArgs e)
+        {
+            Module1.main_load_flag = 1;
+            Module1.LoadDeviceFile();
+            disp_device();
+            userDataCheckSum();
+            verify_current_config_byte_long();
+            Module1.Set_Config_Load();
+            SPI_Qund_Dual_Select();
+            proItemDisp_init();
+            disp_count_ok_fail();
+
+            init_ctrl = new Control[] { groupBox9, groupBox1, groupBox8, groupBox7, richTextBox1, groupBox6, tabControl1, textDatafile, textFileSum, textBuffSum };
+            init_bounds = Array.ConvertAll(init_ctrl, c => c.Bounds);
+            init_formResize = 1;
+        }
+
+        private void RestoreInitFormValue()
+        {
+            for (int i = 0; i < init_ctrl.Length; i++)
+            {
+                init_ctrl[i].Bounds = init_bounds[i];
+            }
+        }
+
+        /// <summary>
+        /// Shows the worker's lines in the info window. dispflag holds the running job, so the
+        /// tick after usb_send_func drops back to 0 writes the job's time.
+        /// </summary>
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            KeyValuePair<int, string> msg;
+
+            if (Module1.usb_send_func != 0)
+            {
+                dispflag = (byte)Module1.usb_send_func;
+            }
+            while (Module1.msg_queue.TryDequeue(out msg))
+            {
+                if (msg.Key == 0)
+                    rich_msg_ok(msg.Value);
+                else if (msg.Key == 1)
+                    rich_msg_ng(msg.Value);
+                else if (msg.Key == 2)
+                    rich_msg_ye(msg.Value);
+                else
+                    rich_msg_bl(msg.Value);
+            }
+            if (dispflag != 0 && Module1.usb_send_func == 0)
+            {
+                rich_timer_ng("TIME: " + Module1.Get_time_end());
+                // jobs 7 and 17 read into the buffer
+                if (dispflag == 7 || dispflag == 17)
+                {
+                    userDataCheckSum();
+                }
+                dispflag = 0;
+            }
+        }
+
+        private void rich_timer_ng(string str)
+        {
+            rich_msg_ng(str);
+        }
+
+        private int check_usb_connent_status()
+        {
+            if (Module1.usb_connect || usbsend.usb_Open())
+            {
+                return 0;
+            }
+            rich_msg_ng("USB programmer not connected");
+            return 1;
+        }
+
+        //================== 打开文件 ================
+        private void OpenfileBinHex()
+        {
+            openFileDialog1.Filter = "Bin|*.bin|Hex|*.hex|Dat|*.dat|All|*.*";
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            string fn = openFileDialog1.FileName;
+            byte[] data = File.ReadAllBytes(fn);
+            byte[] buff = new byte[Module1.device.size];
+            for (int i = 0; i < buff.Length; i++)
+            {
+                buff[i] = 0xFF;
+            }
+            if (fn.ToLower().EndsWith(".hex"))
+            {
+                try
+                {
+                    hex_read(File.ReadAllLines(fn), buff);
+                }
+                catch (FormatException ex)
+                {
+                    rich_msg_ng("Not a valid hex file, " + ex.Message);
+                    return;
+                }
+            }
+            else
+            {
+                Array.Copy(data, buff, Math.Min(data.Length, buff.Length));
+            }
+            Module1.buff = buff;
+            textDatafile.Text = fn;
+            textFileSum.Text = "0x" + usb_send.check_sum(data, data.Length).ToString("X8");
+            userDataCheckSum();
+        }
+
+        /// <summary>
+        /// Intel HEX: data (00), end (01), extended segment (02) and extended linear (04) records.
+        /// </summary>
+        private void hex_read(string[] lines, byte[] buff)
+        {
+            uint upper = 0;
+            for (int n = 0; n < lines.Length; n++)
+            {
+                string line = lines[n].Trim();
+                if (line.Length == 0)
+                    continue;
+                string err = "line " + (n + 1) + ": " + line;
+                if (line[0] != ':' || line.Length < 11 || line.Length % 2 == 0)
+                    throw new FormatException(err);
+                byte[] rec = new byte[(line.Length - 1) / 2];
+                for (int i = 0; i < rec.Length; i++)
+                {
+                    if (!byte.TryParse(line.Substring(1 + 2 * i, 2), System.Globalization.NumberStyles.AllowHexSpecifier, null, out rec[i]))
+                        throw new FormatException(err);
+                }
+                if (rec.Length != rec[0] + 5 || (usb_send.check_sum(rec, rec.Length) & 0xFF) != 0)
+                    throw new FormatException(err);
+                if (rec[3] == 0)
+                {
+                    uint addr = upper + (uint)(rec[1] << 8 | rec[2]);
+                    for (int i = 0; i < rec[0] && addr + i < buff.Length; i++)
+                        buff[addr + i] = rec[4 + i];
+                }
+                else if (rec[3] == 1)
+                    break;
+                else if (rec[3] == 2)
+                    upper = (uint)(rec[4] << 8 | rec[5]) << 4;
+                else if (rec[3] == 4)
+                    upper = (uint)(rec[4] << 8 | rec[5]) << 16;
+            }
+        }
+
+        private static string hex_line(int addr, int type, byte[] data, int offset, int len)
+        {
+            byte[] rec = new byte[len + 5];
+            rec[0] = (byte)len;
+            rec[1] = (byte)(addr >> 8);
+            rec[2] = (byte)addr;
+            rec[3] = (byte)type;
+            Array.Copy(data, offset, rec, 4, len);
+            rec[len + 4] = (byte)(0x100 - (usb_send.check_sum(rec, len + 4) & 0xFF));
+            return ":" + BitConverter.ToString(rec).Replace("-", "") + "\r\n";
+        }
+
+        //================== 保存文件 ================
+        private void SavefileBinHex()
+        {
+            saveFileDialog1.Filter = "Bin|*.bin|Hex|*.hex|Dat|*.dat|All|*.*";
+            if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            string fn = FileNameAutoAddBinHex((byte)saveFileDialog1.FilterIndex, saveFileDialog1.FileName);
+            int size = (int)Module1.device.size;
+            if (fn.ToLower().EndsWith(".hex"))
+            {
+                StringBuilder sb = new StringBuilder();
+                for (int a = 0; a < size; a += 16)
+                {
+                    if ((a & 0xFFFF) == 0)
+                        sb.Append(hex_line(0, 4, new byte[] { (byte)(a >> 24), (byte)(a >> 16) }, 0, 2));
+                    sb.Append(hex_line(a & 0xFFFF, 0, Module1.buff, a, Math.Min(16, size - a)));
+                }
+                sb.Append(":00000001FF\r\n");
+                File.WriteAllText(fn, sb.ToString());
+            }
+            else
+            {
+                byte[] data = new byte[size];
+                Array.Copy(Module1.buff, data, size);
+                File.WriteAllBytes(fn, data);
+            }
+            rich_msg_ok("Saved " + fn);
+        }
+
+        private void userDataCheckSum()
+        {
+            textBuffSum.Text = "0x" + usb_send.check_sum(Module1.buff, (int)Module1.device.size).ToString("X8");
+        }
+
+        private void seldevice()
+        {
+            device_select tmpfm = new device_select();
+
+            if (tmpfm.ShowDialog() == DialogResult.OK)
+            {
+                disp_device();
+            }
+        }
+
+        /// <summary>
+        /// Sizes the buffer to the current device (new bytes 0xFF) and shows the device.
+        /// </summary>
+        private void disp_device()
+        {
+            Module1.Device dev = Module1.device;
+            int old = Module1.buff.Length;
+
+            Array.Resize(ref Module1.buff, (int)dev.size);
+            for (int i = old; i < Module1.buff.Length; i++)
+            {
+                Module1.buff[i] = 0xFF;
+            }
+            lType.Text = dev.name;
+            lManuf.Text = dev.manuf;
+            lSize.Text = (dev.size / 1024) + " KB";
+            lAdap.Text = dev.adapter;
+            label3.Text = dev.id.ToString("X6");
+        }
+
+        private void verify_current_config_byte_long()
+        {
+            Array.Resize(ref Module1.config_byte, Module1.device.config_len);
+        }
+
+        private void SPI_Qund_Dual_Select()
+        {
+            string[] modes = { "Single", "Dual", "Quad" };
+
+            comboBox2.Items.Clear();
+            for (int i = 0; i < modes.Length; i++)
+            {
+                if ((Module1.device.spi_modes >> i & 1) != 0)
+                    comboBox2.Items.Add(modes[i]);
+            }
+            comboBox2.SelectedIndex = comboBox2.Items.Count - 1;
+            Module1.spi_mode = comboBox2.SelectedIndex;
+        }
+
+        private void proItemDisp_init()
+        {
+            checkBoxErase.Checked = Module1.auto_erase;
+            checkBoxBlank.Checked = Module1.auto_blank;
+            checkBoxProgram.Checked = Module1.auto_program;
+            checkBoxVerify.Checked = Module1.auto_verify;
+            checkBoxWritConfig.Checked = Module1.auto_config;
+            checkBoxSecurityReg.Checked = Module1.auto_security;
+        }
+
+        private void mass_product()
+        {
+            if (mass_program_Flag != 0)
+            {
+                timerMass_Auto_Program.Enabled = false;
+                mass_program_Flag = 0;
+                bMassProduct.Text = "Mass Production";
+                rich_msg_bl("Mass production stopped");
+                return;
+            }
+            if (check_usb_connent_status() != 0)
+                return;
+            if (Module1.check_app_work_download() != 0)
+                return;
+
+            mass_program_Flag = 1;
+            mass_pro1_Flag = 0;
+            mass_pro2_Flag = 0;
+            timerMass_Auto_Program.Enabled = true;
+            bMassProduct.Text = "Stop";
+            rich_msg_bl("Mass production: put a chip in the socket");
+        }
+
+        /// <summary>
+        /// Mass production: waits for a chip (mass_pro2_Flag clear), runs auto program (job 12,
+        /// mass_pro1_Flag set while it runs), counts the result, then waits until the chip is
+        /// taken out (mass_pro2_Flag set).
+        /// </summary>
+        private void timerMass_Auto_Program_Tick(object sender, EventArgs e)
+        {
+            if (Module1.usb_send_func != 0)
+                return;
+            if (mass_pro1_Flag == 1)
+            {
+                mass_pro1_Flag = 0;
+                mass_pro2_Flag = 1;
+                mass_pro_ok_Flag = (byte)Module1.usb_send_ok;
+                if (mass_pro_ok_Flag == 1)
+                    ok_number++;
+                else
+                    fail_number++;
+                disp_count_ok_fail();
+                rich_msg_bl("Take the chip out");
+                return;
+            }
+            uint id = Module1.usb2_Read_id();
+            bool chip = id != 0xFFFFFF && id != 0;
+            if (mass_pro2_Flag == 1)
+            {
+                if (!chip)
+                    mass_pro2_Flag = 0;
+                return;
+            }
+            if (chip)
+            {
+                Module1.Get_time_start();
+                mass_pro1_Flag = 1;
+                Module1.usb_send_func = 12;
+            }
+        }
+
+        private void uid_Set_data()
+        {
+            UIDencryption tmpfm = new UIDencryption();
+
+            tmpfm.ShowDialog();
         }
     }
 }
