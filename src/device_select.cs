@@ -14,6 +14,7 @@ namespace EVTADOR
 		public device_select()
 		{
 			this.Text = "Select Device";
+			this.label1.Visible = false;
 			this.listBox1.Location = new Point(12, 12);
 			this.listBox1.Size = new Size(396, 200);
 			foreach (Module1.Device d in Module1.devices)

@@ -123,7 +123,7 @@ namespace EVTADOR
             this.manufacturerToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.readsCoreToolStripMenuItem, this.toolStripSeparator18,
                 this.readsCoreWorkToolStripMenuItem, this.toolStripSeparator19, this.readsDeviceCoreToolStripMenuItem, this.toolStripSeparator20 });
             this.manufacturerToolStripMenuItem.Visible = false;
-            this.toolStripTextBox1.Size = new Size(100, 23);
+            this.toolStripTextBox1.TextBox.MinimumSize = new Size(100, 0);   // Mono sizes the box from this
             this.toolStripTextBox1.TextChanged += new EventHandler(this.toolStripTextBox1_TextChanged);
             this.toolStripTextBox1.Click += new EventHandler(this.toolStripTextBox1_Click);
             this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.fileToolStripMenuItem, this.editEToolStripMenuItem, this.programmerToolStripMenuItem,

@@ -115,6 +115,7 @@ class App : IDisposable
                 .Concat(Enumerable.Repeat((byte)0xFF, 768 + 0x100000)).ToArray());
         Environment.SetEnvironmentVariable("PROGRAMMER_SOCKET", chip);
         File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "device.ini"), "W25Q80");
+        Module1.buff = new byte[0];     // as at the program's start
         m = Ui.Run(() => { var f = new main(); f.Show(); return f; });
     }
 
@@ -134,6 +135,18 @@ class App : IDisposable
     }
 
     public byte[] Memory => File.ReadAllBytes(chip).Skip(790).ToArray();
+
+    /// <summary>
+    /// Writes bytes into the chip file at a file position (memory starts at 790).
+    /// </summary>
+    public void Poke(int pos, params byte[] data)
+    {
+        using (var fs = new FileStream(chip, FileMode.Open))
+        {
+            fs.Seek(pos, SeekOrigin.Begin);
+            fs.Write(data, 0, data.Length);
+        }
+    }
 
     public void Dispose()
     {
