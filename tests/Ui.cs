@@ -80,6 +80,17 @@ static class Ui
         host.EndInvoke(r);
     }
 
+    /// <summary>
+    /// Fills Mono's file dialog: the file type, the file name, then Open or Save.
+    /// </summary>
+    public static void FileDialog(Form f, string path, int type = 0)
+    {
+        var boxes = f.Controls.OfType<ComboBox>().ToList();
+        boxes[0].SelectedIndex = type;
+        boxes[1].Text = path;
+        f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+    }
+
     public static object Get(object o, string name) =>
         o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
 
