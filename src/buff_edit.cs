@@ -40,7 +40,8 @@ namespace EVTADOR
 			for (int i = 0; i < lines.Length && i < 16; i++)
 			{
 				string[] bytes = lines[i].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-				for (int j = 1; j < bytes.Length && j <= 16; j++)
+				// a line is the address and 16 bytes; one that lost its spacing is left out
+				for (int j = 1; bytes.Length == 17 && j <= 16; j++)
 				{
 					int a = page_addr + i * 16 + j - 1;
 					byte b;
