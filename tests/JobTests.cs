@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using EVTADOR;
 using Xunit;
@@ -169,8 +168,7 @@ public class JobTests
     {
         using (var app = new App())
         {
-            var usbsend = (usb_send)typeof(main).GetField("usbsend", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            usbsend.usb_Colse();
+            App.Usb.usb_Colse();
             Module1.usb_connect = true;
             Module1.usb_send_func = 17;
             Form box = null;
@@ -179,7 +177,7 @@ public class JobTests
             Module1.usb_send_func = 0;
             Assert.Equal("MessageBoxForm", box.GetType().Name);
             Assert.Equal(17, func);
-            usbsend.usb_Open();
+            App.Usb.usb_Open();
         }
     }
 }

@@ -128,7 +128,10 @@ class App : IDisposable
         File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "device.ini"), "W25Q80");
         Module1.buff = new byte[0];     // as at the program's start
         m = Ui.Run(() => { var f = new main(); f.Show(); return f; });
+        Usb.usb_Open();     // the program opens it once at its start; an earlier window closed it
     }
+
+    public static usb_send Usb => (usb_send)typeof(main).GetField("usbsend", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
     public static byte[] Hex(string s) => Enumerable.Range(0, s.Length / 2).Select(i => Convert.ToByte(s.Substring(2 * i, 2), 16)).ToArray();
 
