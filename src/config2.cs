@@ -27,6 +27,7 @@ namespace EVTADOR
 			this.textBox1.BringToFront();
 			this.label2.BringToFront();
 			this.bCancel.Visible = true;
+			this.bOK.DialogResult = DialogResult.None;     // OK closes only when the bytes are taken
 			this.bOK.Click += new EventHandler(this.bOK_Click);
 		}
 
@@ -39,11 +40,11 @@ namespace EVTADOR
 				if (hex.Length != cfg.Length || !byte.TryParse(hex[i], NumberStyles.AllowHexSpecifier, null, out cfg[i]))
 				{
 					label2.Text = "Enter " + cfg.Length + " hex bytes, e.g. " + usb_send.hex(new byte[cfg.Length], 0, cfg.Length);
-					this.DialogResult = DialogResult.None;
 					return;
 				}
 			}
 			Module1.config_byte = cfg;
+			this.DialogResult = DialogResult.OK;
 		}
 	}
 }
