@@ -1251,8 +1251,8 @@ namespace EVTADOR
             if (dispflag != 0 && Module1.usb_send_func == 0)
             {
                 rich_timer_ng("TIME: " + Module1.Get_time_end());
-                // jobs 7 and 17 read into the buffer
-                if (dispflag == 7 || dispflag == 17)
+                // jobs 7 and 17 read into the buffer; 12 and 15 may put the encrypted UID in it
+                if (dispflag == 7 || dispflag == 12 || dispflag == 15 || dispflag == 17)
                 {
                     userDataCheckSum();
                 }

@@ -14,7 +14,7 @@ namespace EVTADOR
 				+ "and install the driver from the program's driver folder.\r\n"
 				+ "3. Linux: no driver is needed; give your user access to the device with a udev rule "
 				+ "for 0483:1499.\r\n"
-				+ "4. Start the program again: it opens the programmer when it starts.";
+				+ "4. Start a job: the program opens the programmer when it is not open yet.";
 		}
 	}
 }
