@@ -611,19 +611,11 @@ namespace EVTADOR
 
         private void button8_Read_UID_Click(object sender, EventArgs e)
         {
-            if (!Module1.usb_connect)
+            string err = usb_send.run_wait(22);
+            if (err != "")
             {
-                this.richTextBox2.Text = "USB programmer not connected";
+                this.richTextBox2.Text = err;
                 return;
-            }
-            if (Module1.check_app_work_download() != 0)
-            {
-                return;
-            }
-            Module1.usb_send_func = 22;
-            Module1.Sleep(100);
-            while (Module1.usb_send_func != 0)
-            {
             }
             if (Module1.usb_send_ok != 1)
             {

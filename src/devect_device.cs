@@ -10,23 +10,9 @@ namespace EVTADOR
 		public devect_device()
 		{
 			this.Text = "Auto Detect Device Type";
-			if (!Module1.usb_connect)
-			{
-				this.label1.Text = "USB programmer not connected";
-				return;
-			}
-			if (Module1.check_app_work_download() != 0)
-			{
-				this.label1.Text = "Programmer busy";
-				return;
-			}
-			Module1.usb_send_func = 20;
-			Module1.Sleep(100);
-			while (Module1.usb_send_func != 0)
-			{
-			}
+			string err = usb_send.run_wait(20);
 			uint id = usb_send.chip_id;
-			this.label1.Text = id == 0xFFFFFF || id == 0 ? "No chip in socket" : "ID: " + usb_send.id_text(id);
+			this.label1.Text = err != "" ? err : id == 0xFFFFFF || id == 0 ? "No chip in socket" : "ID: " + usb_send.id_text(id);
 		}
 	}
 }

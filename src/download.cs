@@ -30,19 +30,8 @@ namespace EVTADOR
 
 		private void bDownload_Click(object sender, EventArgs e)
 		{
-			if (!Module1.usb_connect)
-			{
-				label2.Text = "USB programmer not connected";
-				return;
-			}
-			if (Module1.check_app_work_download() != 0)
-				return;
-			Module1.usb_send_func = 10;
-			Module1.Sleep(100);
-			while (Module1.usb_send_func != 0)
-			{
-			}
-			label2.Text = Module1.usb_send_ok == 1 ? "Download OK" : "Download failed";
+			string err = usb_send.run_wait(10);
+			label2.Text = err != "" ? err : Module1.usb_send_ok == 1 ? "Download OK" : "Download failed";
 		}
 	}
 }

@@ -42,6 +42,23 @@ namespace EVTADOR
 			Module1.usb_connect = false;
 		}
 
+		/// <summary>
+		/// Runs a job and waits for its end, as main's Read pins does: "" when it ran, else why not.
+		/// </summary>
+		public static string run_wait(int func)
+		{
+			if (!Module1.usb_connect)
+				return "USB programmer not connected";
+			if (Module1.check_app_work_download() != 0)
+				return "Programmer busy";
+			Module1.usb_send_func = func;
+			Module1.Sleep(100);
+			while (Module1.usb_send_func != 0)
+			{
+			}
+			return "";
+		}
+
 		public static uint check_sum(byte[] data, int len)
 		{
 			uint sum = 0;
