@@ -12,7 +12,7 @@ namespace EVTADOR
 			this.Text = "Auto Detect Device Type";
 			string err = usb_send.run_wait(20);
 			uint id = usb_send.chip_id;
-			this.label1.Text = err != "" ? err : id == 0xFFFFFF || id == 0 ? "No chip in socket" : "ID: " + usb_send.id_text(id);
+			this.label1.Text = err != "" ? err : usb_send.no_chip(id) ? "No chip in socket" : "ID: " + usb_send.id_text(id);
 		}
 	}
 }

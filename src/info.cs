@@ -8,7 +8,7 @@ namespace EVTADOR
 		public info()
 		{
 			Module1.Device dev = Module1.device;
-			string[] modes = { "Single", "Dual", "Quad" };
+			string[] modes = usb_send.spi_mode_names;
 			string spi = "";
 
 			for (int i = 0; i < modes.Length; i++)

@@ -1434,7 +1434,7 @@ namespace EVTADOR
 
         private void SPI_Qund_Dual_Select()
         {
-            string[] modes = { "Single", "Dual", "Quad" };
+            string[] modes = usb_send.spi_mode_names;
 
             comboBox2.Items.Clear();
             for (int i = 0; i < modes.Length; i++)
@@ -1502,7 +1502,7 @@ namespace EVTADOR
                 return;
             }
             uint id = Module1.usb2_Read_id();
-            bool chip = id != 0xFFFFFF && id != 0;
+            bool chip = !usb_send.no_chip(id);
             if (mass_pro2_Flag == 1)
             {
                 if (!chip)

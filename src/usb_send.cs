@@ -72,6 +72,16 @@ namespace EVTADOR
 			return BitConverter.ToString(data, offset, len).Replace("-", " ");
 		}
 
+		public static readonly string[] spi_mode_names = { "Single", "Dual", "Quad" };
+
+		/// <summary>
+		/// An empty socket reads as FF FF FF (or 00 00 00).
+		/// </summary>
+		public static bool no_chip(uint id)
+		{
+			return id == 0xFFFFFF || id == 0;
+		}
+
 		/// <summary>
 		/// "EF 40 14 Winbond W25Q80", or the id and "unknown".
 		/// </summary>
@@ -144,7 +154,7 @@ namespace EVTADOR
 			Module1.usb2_Set_spi(Module1.spi_speed, Module1.spi_mode);
 			uint id = Module1.usb2_Read_id();
 			chip_id = id;
-			if (id == 0xFFFFFF || id == 0)
+			if (no_chip(id))
 			{
 				Module1.msg_add(1, "No chip in socket");
 				return false;
