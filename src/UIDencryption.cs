@@ -582,6 +582,7 @@ namespace EVTADOR
             if (this.richTextBox1.TextLength > 32)
             {
                 this.richTextBox1.Text = this.richTextBox1.Text.Substring(0, 32);
+                this.richTextBox1.SelectionStart = 32;
             }
             this.textBox2.Text = this.richTextBox1.TextLength.ToString();
         }

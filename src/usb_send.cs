@@ -189,8 +189,7 @@ namespace EVTADOR
 					Module1.msg_add(0, "ID: " + id_text(id));
 					return true;
 				case 21:
-					Module1.pins = Module1.usb2_Read_pins();
-					Module1.msg_add(0, "Pins: " + hex(Module1.pins, 0, Module1.pins.Length));
+					Module1.pins = Module1.usb2_Read_pins();	// main shows them in pins_read
 					return true;
 				case 22:
 					Module1.uid = Module1.usb2_Read_uid();
