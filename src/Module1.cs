@@ -142,6 +142,13 @@ namespace EVTADOR
 
 		public static void spk(int n)
 		{
+			// Mono plays a system sound on a pool thread that spins for good where no sound card
+			// answers, and it then also holds up the program's unload; the console bell is enough.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+			{
+				Console.Beep();
+				return;
+			}
 			System.Media.SystemSound[] sounds = { System.Media.SystemSounds.Asterisk, System.Media.SystemSounds.Beep,
 				System.Media.SystemSounds.Exclamation, System.Media.SystemSounds.Hand, System.Media.SystemSounds.Question };
 			sounds[(n - 1) % sounds.Length].Play();
