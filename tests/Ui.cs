@@ -60,12 +60,13 @@ static class Ui
     public static IAsyncResult Open(Action open) => host.BeginInvoke(open);
 
     /// <summary>
-    /// Waits for the newest modal form of type T other than not.
+    /// Waits for the newest modal form of type T other than not, once it is shown (a Close before
+    /// that is lost).
     /// </summary>
     public static T Find<T>(Form not = null) where T : Form
     {
         T form = null;
-        Wait(() => (form = Run(() => Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f != not))) != null);
+        Wait(() => (form = Run(() => Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f.Visible && f != not))) != null);
         return form;
     }
 
