@@ -365,6 +365,11 @@ namespace EVTADOR
 
 
 
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
         private void loadFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OpenfileBinHex();

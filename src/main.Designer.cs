@@ -25,7 +25,7 @@ namespace EVTADOR
             this.toolStripSeparator25 = new ToolStripSeparator();
             this.toolStripMenuItem_Save_Project = new ToolStripMenuItem("Save Project");
             this.toolStripSeparator26 = new ToolStripSeparator();
-            this.exitToolStripMenuItem = new ToolStripMenuItem("Exit");
+            this.exitToolStripMenuItem = new ToolStripMenuItem("Exit", null, this.exitToolStripMenuItem_Click);
             this.editEToolStripMenuItem = new ToolStripMenuItem("&Edit");
             this.dataBufferToolStripMenuItem = new ToolStripMenuItem("Data Buffer", null, this.dataBufferToolStripMenuItem_Click);
             this.clearInfoWondowToolStripMenuItem = new ToolStripMenuItem("Clear Info Window", null, this.clearInfoWondowToolStripMenuItem_Click);

@@ -151,6 +151,12 @@ namespace EVTADOR
 				return true;
 			}
 
+			if (func == 21)
+			{
+				Module1.pins = Module1.usb2_Read_pins();	// main shows them in pins_read; an empty socket reads all low
+				return true;
+			}
+
 			Module1.usb2_Set_spi(Module1.spi_speed, Module1.spi_mode);
 			uint id = Module1.usb2_Read_id();
 			chip_id = id;
@@ -187,9 +193,6 @@ namespace EVTADOR
 					return true;
 				case 20:
 					Module1.msg_add(0, "ID: " + id_text(id));
-					return true;
-				case 21:
-					Module1.pins = Module1.usb2_Read_pins();	// main shows them in pins_read
 					return true;
 				case 22:
 					Module1.uid = Module1.usb2_Read_uid();

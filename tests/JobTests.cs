@@ -104,10 +104,19 @@ public class JobTests
     {
         using (var app = new App())
         {
-            string text = null;
-            Ui.Dialog<pins_read>(() => Ui.Click(app.m, "readPinsToolStripMenuItem_Click"), f => { text = f.Controls[0].Text; f.Close(); });
-            Assert.Contains("Pin 4 GND: Low", text);
-            Assert.Contains("Pin 8 VCC: High", text);
+            Func<string> pins = () =>
+            {
+                string text = null;
+                Ui.Dialog<pins_read>(() => Ui.Click(app.m, "readPinsToolStripMenuItem_Click"), f => { text = f.Controls[0].Text; f.Close(); });
+                return text;
+            };
+            string chip = pins();
+            Assert.Contains("Pin 4 GND: Low", chip);
+            Assert.Contains("Pin 8 VCC: High", chip);
+
+            Environment.SetEnvironmentVariable("PROGRAMMER_SOCKET", app.chip + ".none");
+            Assert.Equal(8, pins().Split(new[] { ": Low" }, StringSplitOptions.None).Length - 1);
+            Assert.DoesNotContain("No chip", app.Info);
         }
     }
 

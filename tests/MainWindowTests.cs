@@ -80,7 +80,8 @@ public class MainWindowTests
     {
         var app = new App();
         Module1.device = Module1.devices[3];
-        app.Dispose();
+        Ui.Run(() => ((ToolStripMenuItem)Ui.Get(app.m, "exitToolStripMenuItem")).PerformClick());
+        Assert.True(app.m.IsDisposed);
         Assert.Equal("W25Q64", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "device.ini")));
         var m = Ui.Run(() => { var f = new main(); f.Show(); return f; });
         Assert.Equal("W25Q64", Ui.Run(() => Ui.Text(m, "lType")));
