@@ -251,9 +251,8 @@ namespace EVTADOR
                 return;
             }
 
-            // The state is read from the foreground window, not from this form's own handle, so
-            // this logic assumes the main form has focus when it is resized.
-            window = Module1.GetForegroundWindow();
+            // The state is read from this form's own handle, whichever window has the focus.
+            window = (HWND__*)Handle;
 
             // When minimised, the layout is left alone. Shrinking the controls to a zero client
             // area would corrupt the offsets used later.
@@ -961,8 +960,9 @@ namespace EVTADOR
 
             Module1.Get_time_start();
 
+            if (Module1.check_app_work_download() != 0)
+                return;
 
-            // This skips the busy-download check that the other job handlers make.
             Module1.usb_send_func = 4;                // RUN
 
             rich_msg_ok("usb2_Read_app_option");
@@ -1190,6 +1190,8 @@ namespace EVTADOR
 				return;
 
 			Module1.Get_time_start();
+			if (Module1.check_app_work_download() != 0)
+				return;
 			Module1.usb_send_func = 11;                // RUN
 		}
 

@@ -1,5 +1,5 @@
 // Stand-in for the user32/kernel32 calls the program makes on Windows: Mono has neither, so the
-// window state is read from the active form and Sleep is Thread.Sleep.
+// window state is read from the form and Sleep is Thread.Sleep.
 using System.Threading;
 using System.Windows.Forms;
 
@@ -12,12 +12,6 @@ namespace EVTADOR
 
 	public static partial class Module1
 	{
-		public static unsafe HWND__* GetForegroundWindow()
-		{
-			Form f = Form.ActiveForm;
-			return f == null ? null : (HWND__*)f.Handle;
-		}
-
 		private static unsafe Form window_form(HWND__* window)
 		{
 			foreach (Form f in Application.OpenForms)
