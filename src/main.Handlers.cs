@@ -240,10 +240,10 @@ namespace EVTADOR
 
 
 
-        private unsafe void main_Resize(object sender, EventArgs e)
+        private void main_Resize(object sender, EventArgs e)
         {
             int offset;
-            HWND__* window;
+            IntPtr window;
             // Layout changes are ignored until init_formResize is set. Resize events also fire
             // while the form is still being built.
             if (init_formResize == 0)
@@ -252,7 +252,7 @@ namespace EVTADOR
             }
 
             // The state is read from this form's own handle, whichever window has the focus.
-            window = (HWND__*)Handle;
+            window = Handle;
 
             // When minimised, the layout is left alone. Shrinking the controls to a zero client
             // area would corrupt the offsets used later.
@@ -901,7 +901,7 @@ namespace EVTADOR
 
 			// Unlike the other jobs, this one blocks the UI thread until usb_send_func drops back
 			// to 0. If it never does, the form hangs, and timers and repaints stop meanwhile.
-			Module1.Sleep(100);   //  2019-7-23 25 改
+			System.Threading.Thread.Sleep(100);   //  2019-7-23 25 改
 			while(Module1.usb_send_func != 0)
 			{
 			}

@@ -52,7 +52,7 @@ namespace EVTADOR
 			if (Module1.check_app_work_download() != 0)
 				return "Programmer busy";
 			Module1.usb_send_func = func;
-			Module1.Sleep(100);
+			Thread.Sleep(100);
 			while (Module1.usb_send_func != 0)
 			{
 			}
@@ -99,7 +99,7 @@ namespace EVTADOR
 				int func = Module1.usb_send_func;
 				if (func == 0)
 				{
-					Module1.Sleep(10);
+					Thread.Sleep(10);
 					continue;
 				}
 				Module1.usb_send_ok = 0;
@@ -115,7 +115,7 @@ namespace EVTADOR
 				// Keep the job code up until the form has taken the job's lines, so that it sees the
 				// job end even when the job was quicker than its timer.
 				for (int i = 0; i < 20 && !Module1.msg_queue.IsEmpty; i++)
-					Module1.Sleep(10);
+					Thread.Sleep(10);
 				Module1.usb_send_func = 0;
 			}
 		}
