@@ -28,7 +28,7 @@ namespace EVTADOR
             this.exitToolStripMenuItem = new ToolStripMenuItem("Exit", null, this.exitToolStripMenuItem_Click);
             this.editEToolStripMenuItem = new ToolStripMenuItem("&Edit");
             this.dataBufferToolStripMenuItem = new ToolStripMenuItem("Data Buffer", null, this.dataBufferToolStripMenuItem_Click);
-            this.clearInfoWondowToolStripMenuItem = new ToolStripMenuItem("Clear Info Window", null, this.clearInfoWondowToolStripMenuItem_Click);
+            this.clearInfoWindowToolStripMenuItem = new ToolStripMenuItem("Clear Info Window", null, this.clearInfoWindowToolStripMenuItem_Click);
             this.programmerToolStripMenuItem = new ToolStripMenuItem("&Programmer");
             this.reConnectToolStripMenuItem = new ToolStripMenuItem("Re-Connect", null, this.reConnectToolStripMenuItem_Click);
             this.selfCheckToolStripMenuItem = new ToolStripMenuItem("Self Check", null, this.selfCheckToolStripMenuItem_Click);
@@ -99,7 +99,7 @@ namespace EVTADOR
             this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.loadFileToolStripMenuItem, this.reloadHistoryFileToolStripMenuItem,
                 this.toolStripMenuItem1, this.saveFileToolStripMenuItem, this.toolStripSeparator1, this.toolStripMenuItem_Open_Project, this.toolStripSeparator25,
                 this.toolStripMenuItem_Save_Project, this.toolStripSeparator26, this.exitToolStripMenuItem });
-            this.editEToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.dataBufferToolStripMenuItem, this.clearInfoWondowToolStripMenuItem });
+            this.editEToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.dataBufferToolStripMenuItem, this.clearInfoWindowToolStripMenuItem });
             this.programmerToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.reConnectToolStripMenuItem, this.selfCheckToolStripMenuItem,
                 this.toolStripSeparator23, this.installingAUSBDriveToolStripMenuItem, this.toolStripSeparator24, this.uSBVID0483PID1499ToolStripMenuItem });
             this.SelectHistoryDeviceToolStripMenuItem1.DropDownItems.Add(this.noHistoryDeviceToolStripMenuItem1);
@@ -330,7 +330,7 @@ namespace EVTADOR
             this.checkBoxBlank = new CheckBox();
             this.checkBoxProgram = new CheckBox();
             this.checkBoxVerify = new CheckBox();
-            this.checkBoxWritConfig = new CheckBox();
+            this.checkBoxWriteConfig = new CheckBox();
             this.checkBoxSecurityReg = new CheckBox();
             this.label4 = new Label();
             this.label5 = new Label();
@@ -357,7 +357,7 @@ namespace EVTADOR
             this.groupBox4.Location = new Point(6, 82);
             this.groupBox4.Size = new Size(270, 170);
             Label[] numbers = { this.label4, this.label5, this.label9, this.label10, this.label11, this.label12 };
-            CheckBox[] steps = { this.checkBoxErase, this.checkBoxBlank, this.checkBoxProgram, this.checkBoxVerify, this.checkBoxWritConfig, this.checkBoxSecurityReg };
+            CheckBox[] steps = { this.checkBoxErase, this.checkBoxBlank, this.checkBoxProgram, this.checkBoxVerify, this.checkBoxWriteConfig, this.checkBoxSecurityReg };
             string[] names = { "Erase", "Blank Check", "Program", "Verify", "Write Config", "Write Security Register" };
             for (int i = 0; i < 6; i++)
             {

@@ -170,7 +170,7 @@ namespace EVTADOR
 
 
 		/// 2018-1-29 update  
-		private void display_pro_progrss() 
+		private void display_pro_progress() 
 		{
 
 			// Jobs 12, 13 and 14 have no real progress count, so the bar is animated as a cycling
@@ -322,7 +322,7 @@ namespace EVTADOR
         {
             // The USB link is closed before the device list is saved. main_load_flag is cleared so
             // other code can see that the main form is gone.
-            usbsend.usb_Colse();
+            usbsend.usb_Close();
             Module1.main_load_flag = 0;
             Module1.SaveDeviceFile();
         }
@@ -334,7 +334,7 @@ namespace EVTADOR
             Module1.TimerMsCount = Module1.TimerMsCount + 10;
 
             // For erase (13) the bar updates every 5th tick, about 50 ms; for blank check (14)
-            // every 8th tick, about 80 ms. This sets how fast the sawtooth in display_pro_progrss
+            // every 8th tick, about 80 ms. This sets how fast the sawtooth in display_pro_progress
             // moves. Every other job updates on each tick.
             if (Module1.usb_send_func == 13)
             {
@@ -342,7 +342,7 @@ namespace EVTADOR
                 if (timeDD >= 5)
                 {
                     timeDD = 0;
-                    display_pro_progrss();
+                    display_pro_progress();
                 }
             }
             else if (Module1.usb_send_func == 14)
@@ -351,12 +351,12 @@ namespace EVTADOR
                 if (timeDD >= 8)
                 {
                     timeDD = 0;
-                    display_pro_progrss();
+                    display_pro_progress();
                 }
             }
             else
             {
-                display_pro_progrss();
+                display_pro_progress();
             }
         }
 
@@ -413,7 +413,7 @@ namespace EVTADOR
 
         }
 
-        private void clearInfoWondowToolStripMenuItem_Click(object sender, EventArgs e)
+        private void clearInfoWindowToolStripMenuItem_Click(object sender, EventArgs e)
         {
             richTextBox1.Text = "";
         }
@@ -441,7 +441,7 @@ namespace EVTADOR
             Module1.Set_Config_Load();
 
 
-            SPI_Qund_Dual_Select();
+            SPI_Quad_Dual_Select();
         }
 
         private void toolbDevice_Click(object sender, EventArgs e)
@@ -453,15 +453,15 @@ namespace EVTADOR
             Module1.Set_Config_Load();
 
 
-            SPI_Qund_Dual_Select();
+            SPI_Quad_Dual_Select();
 
         }
 
         private void AutoDetectDeviceTypeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            devect_device tmpfm = null;
+            detect_device tmpfm = null;
 
-            tmpfm = new devect_device();
+            tmpfm = new detect_device();
             tmpfm.ShowDialog();
         }
 
@@ -540,7 +540,7 @@ namespace EVTADOR
             // Every job handler follows the same order: check the USB link, start the timer, make
             // sure no download is in progress, then set usb_send_func. Setting that value is what
             // starts the job elsewhere; the handler does not wait for it to finish.
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
             // The timer starts before the busy check, so a rejected request still resets the start
@@ -561,7 +561,7 @@ namespace EVTADOR
 
         private void bAutoStart_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
             Module1.Get_time_start();
@@ -592,7 +592,7 @@ namespace EVTADOR
 
         private void eraseToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
             Module1.Get_time_start();
@@ -606,7 +606,7 @@ namespace EVTADOR
 
         private void bErase_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
             Module1.Get_time_start();
 
@@ -621,7 +621,7 @@ namespace EVTADOR
 
         private void blankCheckToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
             Module1.Get_time_start();
 
@@ -636,7 +636,7 @@ namespace EVTADOR
 
         private void bBlankCheck_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
             Module1.Get_time_start();
@@ -652,7 +652,7 @@ namespace EVTADOR
 
         private void programToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
             Module1.Get_time_start();
@@ -668,7 +668,7 @@ namespace EVTADOR
 
         private void bProgram_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
             Module1.Get_time_start();
@@ -684,7 +684,7 @@ namespace EVTADOR
 
         private void verifyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
             Module1.Get_time_start();
@@ -701,7 +701,7 @@ namespace EVTADOR
 
         private void bVerify_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
             Module1.Get_time_start();
 
@@ -717,7 +717,7 @@ namespace EVTADOR
 
         private void writeConfigToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
             Module1.Get_time_start();
@@ -732,7 +732,7 @@ namespace EVTADOR
 
         private void bWriteConfig_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
             Module1.Get_time_start();
@@ -749,7 +749,7 @@ namespace EVTADOR
 
         private void bReadChip_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
             Module1.Get_time_start();
@@ -767,7 +767,7 @@ namespace EVTADOR
 
         private void readChipToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
             Module1.Get_time_start();
@@ -781,7 +781,7 @@ namespace EVTADOR
 
         private void readConfigToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
             Module1.Get_time_start();
@@ -796,7 +796,7 @@ namespace EVTADOR
 
         private void bReadConfig_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
             Module1.Get_time_start();
 
@@ -815,7 +815,7 @@ namespace EVTADOR
 
         private void toolStripMenuItemWriteSecurityRegister_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
             Module1.Get_time_start();
@@ -829,7 +829,7 @@ namespace EVTADOR
 
         private void buttonWriteSecurityReg_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
             Module1.Get_time_start();
 
@@ -843,7 +843,7 @@ namespace EVTADOR
 
         private void toolStripMenuItemReadSecurityRegister_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
             Module1.Get_time_start();
 
@@ -856,7 +856,7 @@ namespace EVTADOR
 
         private void bReadSecurityRegister_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
             Module1.Get_time_start();
@@ -870,7 +870,7 @@ namespace EVTADOR
 
         private void readIDToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
             Module1.Get_time_start();
@@ -887,7 +887,7 @@ namespace EVTADOR
 
 		private void readPinsToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if (check_usb_connent_status() != 0)
+			if (check_usb_connect_status() != 0)
 				return;
 		
 			Module1.Get_time_start();
@@ -954,7 +954,7 @@ namespace EVTADOR
         private void readsCoreWorkToolStripMenuItem_Click(object sender, EventArgs e)
         {
              
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
 
 
@@ -1103,23 +1103,23 @@ namespace EVTADOR
             // Each tick moves the startup animation one frame, playing a sound on the second
             // frame. The fourth tick hides the pictures and stops the timer, so the sequence runs
             // only once.
-            if (weoFalg == 0) 
+            if (welcomeFlag == 0) 
             {
                 pictureBox1.Image = imageList1.Images[0];
-                weoFalg = 1;
+                welcomeFlag = 1;
             } 
-            else if (weoFalg == 1) 
+            else if (welcomeFlag == 1) 
             {
                 pictureBox1.Image = imageList1.Images[1];
                 Module1.spk(3);
-                weoFalg = 2;
+                welcomeFlag = 2;
             } 
-            else if (weoFalg == 2) 
+            else if (welcomeFlag == 2) 
             {
                 pictureBox1.Image = imageList1.Images[2];
-                weoFalg = 3;
+                welcomeFlag = 3;
             } 
-            else if (weoFalg == 3) 
+            else if (welcomeFlag == 3) 
             {
                 pictureBox1.Visible= false;
                 pictureBox2.Visible= false;
@@ -1186,7 +1186,7 @@ namespace EVTADOR
 
 		private void ViewOfflineDataToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if (check_usb_connent_status() != 0)
+			if (check_usb_connect_status() != 0)
 				return;
 
 			Module1.Get_time_start();
@@ -1215,7 +1215,7 @@ namespace EVTADOR
             userDataCheckSum();
             verify_current_config_byte_long();
             Module1.Set_Config_Load();
-            SPI_Qund_Dual_Select();
+            SPI_Quad_Dual_Select();
             proItemDisp_init();
             disp_count_ok_fail();
 
@@ -1272,7 +1272,7 @@ namespace EVTADOR
             rich_msg_ng(str);
         }
 
-        private int check_usb_connent_status()
+        private int check_usb_connect_status()
         {
             if (Module1.usb_connect || usbsend.usb_Open())
             {
@@ -1439,7 +1439,7 @@ namespace EVTADOR
             Array.Resize(ref Module1.config_byte, Module1.device.config_len);
         }
 
-        private void SPI_Qund_Dual_Select()
+        private void SPI_Quad_Dual_Select()
         {
             string[] modes = usb_send.spi_mode_names;
 
@@ -1459,7 +1459,7 @@ namespace EVTADOR
             checkBoxBlank.Checked = Module1.auto_blank;
             checkBoxProgram.Checked = Module1.auto_program;
             checkBoxVerify.Checked = Module1.auto_verify;
-            checkBoxWritConfig.Checked = Module1.auto_config;
+            checkBoxWriteConfig.Checked = Module1.auto_config;
             checkBoxSecurityReg.Checked = Module1.auto_security;
         }
 
@@ -1473,7 +1473,7 @@ namespace EVTADOR
                 rich_msg_bl("Mass production stopped");
                 return;
             }
-            if (check_usb_connent_status() != 0)
+            if (check_usb_connect_status() != 0)
                 return;
             if (Module1.check_app_work_download() != 0)
                 return;

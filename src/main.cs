@@ -20,7 +20,7 @@ namespace EVTADOR
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
 		private System.Windows.Forms.ToolStripMenuItem editEToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem dataBufferToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem clearInfoWondowToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem clearInfoWindowToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem programmerToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem reConnectToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem selfCheckToolStripMenuItem;
@@ -142,7 +142,7 @@ namespace EVTADOR
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.GroupBox groupBox11;
 		private System.Windows.Forms.GroupBox groupBox10;
-		private System.Windows.Forms.CheckBox checkBoxWritConfig;
+		private System.Windows.Forms.CheckBox checkBoxWriteConfig;
 		private System.Windows.Forms.CheckBox checkBoxVerify;
 		private System.Windows.Forms.CheckBox checkBoxProgram;
 		private System.Windows.Forms.CheckBox checkBoxBlank;
@@ -198,7 +198,7 @@ namespace EVTADOR
 		/// </summary>
 		byte init_formResize = 0;
 		byte formResizeSet = 0;
-		private int weoFalg = 0;
+		private int welcomeFlag = 0;
 		private uint timeDD;
 		private byte dispflag;
 		/// <summary>

@@ -33,7 +33,7 @@ namespace EVTADOR
 			return Module1.usb_connect;
 		}
 
-		public void usb_Colse()
+		public void usb_Close()
 		{
 			working = false;
 			if (worker != null)

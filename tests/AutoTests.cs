@@ -20,7 +20,7 @@ public class AutoTests
                 ((Button)Ui.Get(f, "bOK")).PerformClick();
             });
             Assert.False(Checked(app, "checkBoxBlank"));
-            Assert.True(Checked(app, "checkBoxWritConfig"));
+            Assert.True(Checked(app, "checkBoxWriteConfig"));
             string info = app.Job("bAutoStart_Click");
             Module1.auto_blank = true;
             Module1.auto_config = false;

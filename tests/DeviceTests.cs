@@ -35,7 +35,7 @@ public class DeviceTests
             using (var app = new App(c.Item1, c.Item2))
             {
                 string text = null;
-                Ui.Dialog<devect_device>(() => Ui.Click(app.m, "AutoDetectDeviceTypeToolStripMenuItem_Click"), f => { text = Text(f); f.Close(); });
+                Ui.Dialog<detect_device>(() => Ui.Click(app.m, "AutoDetectDeviceTypeToolStripMenuItem_Click"), f => { text = Text(f); f.Close(); });
                 Assert.Equal(c.Item3, text);
                 Assert.Equal("W25Q80", Ui.Run(() => Ui.Text(app.m, "lType")));
             }

@@ -177,7 +177,7 @@ public class JobTests
     {
         using (var app = new App())
         {
-            App.Usb.usb_Colse();
+            App.Usb.usb_Close();
             Module1.usb_connect = true;
             Module1.usb_send_func = 17;
             Form box = null;

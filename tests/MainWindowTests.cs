@@ -26,7 +26,7 @@ public class MainWindowTests
         using (var app = new App())
         {
             Ui.Run(() => ((RichTextBox)Ui.Get(app.m, "richTextBox1")).AppendText("line"));
-            Ui.Click(app.m, "clearInfoWondowToolStripMenuItem_Click");
+            Ui.Click(app.m, "clearInfoWindowToolStripMenuItem_Click");
             Assert.Equal("", app.Info);
         }
     }

@@ -5,9 +5,9 @@ namespace EVTADOR
 	/// <summary>
 	/// Reads the chip's id (job 20) and shows the matching device; selects nothing.
 	/// </summary>
-	public class devect_device : dialog_form
+	public class detect_device : dialog_form
 	{
-		public devect_device()
+		public detect_device()
 		{
 			this.Text = "Auto Detect Device Type";
 			string err = usb_send.run_wait(20);
