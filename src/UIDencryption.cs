@@ -3,8 +3,6 @@ namespace EVTADOR
     using System;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Runtime.ExceptionServices;
-    using System.Runtime.InteropServices;
     using System.Windows.Forms;
 
     public partial class UIDencryption : Form
@@ -42,12 +40,7 @@ namespace EVTADOR
         {
             if (this.components != null)
             {
-                IDisposable components;
-
-                if ((components = this.components) != null)
-                {
-                    components.Dispose();
-                }
+                this.components.Dispose();
             }
         }
 
@@ -58,8 +51,7 @@ namespace EVTADOR
         /// Disposes the designer components first, then always reaches base.Dispose, even if that
         /// step throws.
         /// </summary>
-        [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
@@ -82,8 +74,7 @@ namespace EVTADOR
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = null;
-            resources = new ComponentResourceManager(typeof(UIDencryption));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(UIDencryption));
             this.groupBox1 = new GroupBox();
             this.label1 = new Label();
             this.comboBox1 = new ComboBox();
@@ -149,8 +140,7 @@ namespace EVTADOR
             this.label1.Text = "UID Security Encryption - FLP328 Only";
             this.comboBox1.Font = new Font("宋体", 9f, FontStyle.Bold, GraphicsUnit.Point, 0x86);
             this.comboBox1.FormattingEnabled = true;
-            object[] items = new object[5] { "COPY", "MD5", "SHA1", "SHA256", "XORS" };
-            this.comboBox1.Items.AddRange(items);
+            this.comboBox1.Items.AddRange(new object[] { "COPY", "MD5", "SHA1", "SHA256", "XORS" });
             this.comboBox1.Location = new Point(0x70, 0x2c);
             this.comboBox1.Name = "comboBox1";
             this.comboBox1.Size = new Size(0x79, 20);
@@ -318,8 +308,7 @@ namespace EVTADOR
             this.richTextBox4.Visible = false;
             this.comboBox2.Font = new Font("宋体", 9f, FontStyle.Bold, GraphicsUnit.Point, 0x86);
             this.comboBox2.FormattingEnabled = true;
-            items = new object[2] { "16-Bytes(128-Bits)", "8-Bytes(64-Bits)" };
-            this.comboBox2.Items.AddRange(items);
+            this.comboBox2.Items.AddRange(new object[] { "16-Bytes(128-Bits)", "8-Bytes(64-Bits)" });
             this.comboBox2.Location = new Point(0xd7, 0x12);
             this.comboBox2.Name = "comboBox2";
             this.comboBox2.Size = new Size(0x99, 20);

@@ -119,9 +119,6 @@ namespace EVTADOR
             int i;
             int len;
             string str = null;
-
-
-            str = null;
             len = fn.Length;
             // Only names longer than four characters are checked for an existing extension. A
             // short name like "a.b" always gets a suffix.
@@ -392,9 +389,7 @@ namespace EVTADOR
 
         private void dataBufferToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            buff_edit tmpfm = null;
-
-            tmpfm = new buff_edit();
+            buff_edit tmpfm = new buff_edit();
             tmpfm.ShowDialog();
         
             // The buffer may have been edited in the dialog, so the checksum is recalculated after
@@ -404,9 +399,7 @@ namespace EVTADOR
 
         private void toolbBuff_Click(object sender, EventArgs e)
         {
-            buff_edit tmpfm = null;
-
-            tmpfm = new buff_edit();
+            buff_edit tmpfm = new buff_edit();
             tmpfm.ShowDialog();
 
             userDataCheckSum();
@@ -459,9 +452,7 @@ namespace EVTADOR
 
         private void AutoDetectDeviceTypeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            detect_device tmpfm = null;
-
-            tmpfm = new detect_device();
+            detect_device tmpfm = new detect_device();
             tmpfm.ShowDialog();
         }
 
@@ -470,49 +461,37 @@ namespace EVTADOR
 
         private void ConfigOptionToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            config2 tmpfm = null;
-
-            tmpfm = new config2();
+            config2 tmpfm = new config2();
             tmpfm.ShowDialog();
         }
 
         private void toolbConfig_Click(object sender, EventArgs e)
         {
-            config2 tmpfm = null;
-
-            tmpfm = new config2();
+            config2 tmpfm = new config2();
             tmpfm.ShowDialog();
         }
 
         private void informationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            info tmpfm = null;
-
-            tmpfm = new info();
+            info tmpfm = new info();
             tmpfm.ShowDialog();
         }
 
         private void toolbInfo_Click(object sender, EventArgs e)
         {
-            info tmpfm = null;
-
-            tmpfm = new info();
+            info tmpfm = new info();
             tmpfm.ShowDialog();
         }
 
         private void downOfflineDataToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            download tmpfm = null;
-
-            tmpfm = new download();
+            download tmpfm = new download();
             tmpfm.ShowDialog();
         }
 
         private void optionToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            option tmpfm = null;
-
-            tmpfm = new option();
+            option tmpfm = new option();
             tmpfm.ShowDialog();
 
             // Reloads the program item display, since the options dialog may have changed which
@@ -522,9 +501,7 @@ namespace EVTADOR
 
         private void toolbOption_Click(object sender, EventArgs e)
         {
-            option tmpfm = null;
-
-            tmpfm = new option();
+            option tmpfm = new option();
             tmpfm.ShowDialog();
             proItemDisp_init();
             return ; 
@@ -936,16 +913,12 @@ namespace EVTADOR
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            about tmpfm = null;
-
-            tmpfm = new about();
+            about tmpfm = new about();
             tmpfm.ShowDialog();
         }
         private void toolbHelp_Click(object sender, EventArgs e)
         {
-            about tmpfm = null;
-
-            tmpfm = new about();
+            about tmpfm = new about();
             tmpfm.ShowDialog();
         }
 
@@ -979,16 +952,12 @@ namespace EVTADOR
         private void disp_count_ok_fail()
         {
             string fmt = null;
-            fmt = null;
-
-            uint tmp;
 
 
             // Counters are shown as five digits with leading zeros, for example 42 becomes
             // "00042". Six-digit values are cut to five characters by Module1.mid(fmt, 2, 5).
             // Seven or more digits are shown as they are.
-            tmp = ok_number;
-            fmt = tmp.ToString();
+            fmt = ok_number.ToString();
 
             if (fmt.Length == 1)
             {
@@ -1013,8 +982,7 @@ namespace EVTADOR
 
             textSuccess.Text = fmt;      // OK
 
-            tmp = fail_number;
-            fmt = tmp.ToString();
+            fmt = fail_number.ToString();
 
             if (fmt.Length == 1)
             {
@@ -1129,42 +1097,32 @@ namespace EVTADOR
         }
         private void sPISpeedSettingToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            spi_speed tmpfm = null;
-
-            tmpfm = new spi_speed();
+            spi_speed tmpfm = new spi_speed();
             tmpfm.ShowDialog();
         }
 
 
         private void nandFlashOptionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Nand_options tmpfm = null;
-
-            tmpfm = new Nand_options();
+            Nand_options tmpfm = new Nand_options();
             tmpfm.ShowDialog();
         }
 
         private void button1_Click_1(object sender, EventArgs e)
         {
-            Nand_options tmpfm = null;
-
-            tmpfm = new Nand_options();
+            Nand_options tmpfm = new Nand_options();
             tmpfm.ShowDialog();
         }
 
         private void button3_Click(object sender, EventArgs e)
         {
-            config2 tmpfm = null;
-
-            tmpfm = new config2();
+            config2 tmpfm = new config2();
             tmpfm.ShowDialog();
         }
 
         private void installingAUSBDriveToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            usbInstall tmpfm = null;
-
-            tmpfm = new usbInstall();
+            usbInstall tmpfm = new usbInstall();
             tmpfm.ShowDialog();
         }
 
