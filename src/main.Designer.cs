@@ -78,7 +78,7 @@ namespace EVTADOR
             this.toolStripSeparator17 = new ToolStripSeparator();
             this.autoUpdataSetupToolStripMenuItem = new ToolStripMenuItem("Auto Updata Setup");
             this.startUpToolStripMenuItem = new ToolStripMenuItem("Start Up");
-            this.weaklyToolStripMenuItem = new ToolStripMenuItem("Weekly");
+            this.weeklyToolStripMenuItem = new ToolStripMenuItem("Weekly");
             this.monthlyToolStripMenuItem = new ToolStripMenuItem("Monthly");
             this.neverToolStripMenuItem = new ToolStripMenuItem("Never");
             this.updataCheckToolStripMenuItem = new ToolStripMenuItem("Updata Check", null, this.updataCheckToolStripMenuItem_Click);
@@ -86,7 +86,7 @@ namespace EVTADOR
             this.aboutToolStripMenuItem = new ToolStripMenuItem("About", null, this.aboutToolStripMenuItem_Click);
             this.LanguageToolStripMenuItem = new ToolStripMenuItem("Language");
             this.englishToolStripMenuItem = new ToolStripMenuItem("English");
-            this.chinesToolStripMenuItem = new ToolStripMenuItem("Chinese");
+            this.chineseToolStripMenuItem = new ToolStripMenuItem("Chinese");
             this.manufacturerToolStripMenuItem = new ToolStripMenuItem("Manufacturer");
             this.readsCoreToolStripMenuItem = new ToolStripMenuItem("Reads Core");
             this.toolStripSeparator18 = new ToolStripSeparator();
@@ -114,9 +114,9 @@ namespace EVTADOR
                 this.blankCheckToolStripMenuItem, this.programToolStripMenuItem, this.verifyToolStripMenuItem, this.writeConfigToolStripMenuItem,
                 this.toolStripMenuItemWriteSecurityRegister, this.toolStripSeparator15, this.readChipToolStripMenuItem, this.readConfigToolStripMenuItem,
                 this.toolStripMenuItemReadSecurityRegister, this.readIDToolStripMenuItem, this.readPinsToolStripMenuItem });
-            this.autoUpdataSetupToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.startUpToolStripMenuItem, this.weaklyToolStripMenuItem,
+            this.autoUpdataSetupToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.startUpToolStripMenuItem, this.weeklyToolStripMenuItem,
                 this.monthlyToolStripMenuItem, this.neverToolStripMenuItem });
-            this.LanguageToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.englishToolStripMenuItem, this.chinesToolStripMenuItem });
+            this.LanguageToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.englishToolStripMenuItem, this.chineseToolStripMenuItem });
             this.helpToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.contentToolStripMenuItem, this.toolStripSeparator17,
                 this.autoUpdataSetupToolStripMenuItem, this.updataCheckToolStripMenuItem, this.toolStripSeparator16, this.aboutToolStripMenuItem,
                 this.LanguageToolStripMenuItem });

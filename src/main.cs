@@ -58,7 +58,7 @@ namespace EVTADOR
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator17;
 		private System.Windows.Forms.ToolStripMenuItem autoUpdataSetupToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem startUpToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem weaklyToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem weeklyToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem monthlyToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem neverToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem updataCheckToolStripMenuItem;
@@ -66,7 +66,7 @@ namespace EVTADOR
 		private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem LanguageToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem englishToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem chinesToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem chineseToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem manufacturerToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem readsCoreToolStripMenuItem;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator18;
