@@ -78,6 +78,9 @@ static class Ui
         IAsyncResult r = Open(open);
         T form = Find<T>(not);
         Run(() => act(form));
+        // Mono can still lose a Close that comes while the dialog is being shown: close it again
+        while (!r.AsyncWaitHandle.WaitOne(1000))
+            Run(() => { if (form.Visible) form.Close(); });
         host.EndInvoke(r);
     }
 
